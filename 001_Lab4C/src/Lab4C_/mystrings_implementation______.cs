@@ -1,0 +1,13 @@
+using PABCSystem;
+using stringunit;
+using mystrings_implementation______;
+using mystrings;
+namespace mystrings_implementation______
+{
+    public class mystrings_implementation______
+    {
+        static mystrings_implementation______()
+        {
+        }
+    }
+}

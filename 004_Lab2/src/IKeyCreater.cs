@@ -1,0 +1,7 @@
+namespace Lab2
+{
+    public interface IKeyCreater
+    {
+        byte GetNextByteKey();
+    }
+}
