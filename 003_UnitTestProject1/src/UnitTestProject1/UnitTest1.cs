@@ -9,9 +9,9 @@ namespace UnitTestProject1
         [TestMethod]
         public void MultyInvers()
         {
-            Assert.AreEqual(3, Lab3.CryptoMath.MultInvers2(2, 5));
-            Assert.AreEqual(3, Lab3.CryptoMath.MultInvers2(7, 20));
-            Assert.AreEqual(4, Lab3.CryptoMath.MultInvers2(5, 21));
+            Assert.AreEqual(3, Lab4.CryptoMath.MultInvers(2, 5));
+            Assert.AreEqual(3, Lab4.CryptoMath.MultInvers(7, 20));
+            Assert.AreEqual(17, Lab4.CryptoMath.MultInvers(5, 21));
         }
 
         [TestMethod]
