@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.IO;
+using lab2;
+using ImageOperations = lab2.HopfieldNetwork;
 
 namespace lab3
 {

@@ -1,6 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
 
+namespace lab3;
+
 class MyListView : ListView
 {
     protected override void WndProc(ref Message m)

@@ -1,0 +1,39 @@
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnitTestProject1
+{
+    [TestClass]
+    public class PerceptronTests
+    {
+        private static int[] Image(string pixels)
+        {
+            return pixels.Select(c => c == '#' ? 1 : -1).ToArray();
+        }
+
+        [TestMethod]
+        public void TeachAndRecognize()
+        {
+            var patterns = new Dictionary<char, int[]>
+            {
+                { 'X', Image("#...#" + ".#.#." + "..#.." + ".#.#." + "#...#") },
+                { 'O', Image(".###." + "#...#" + "#...#" + "#...#" + ".###.") },
+                { 'T', Image("#####" + "..#.." + "..#.." + "..#.." + "..#..") },
+            };
+            var material = patterns.ToDictionary(p => p.Key, p => new List<int[]> { p.Value });
+            var perceptron = new lab3.MultilayerPerceptron(material, 1.2, 0.9, 0.05);
+            Assert.IsTrue(perceptron.iterationCount > 0);
+
+            foreach (var pattern in patterns)
+            {
+                var noised = lab2.HopfieldNetwork.ApplyNoiseOnImage(pattern.Value, 4);
+                foreach (var image in new[] { pattern.Value, noised })
+                {
+                    var result = perceptron.ClassifyImage(image);
+                    Assert.AreEqual(pattern.Key, result.OrderByDescending(r => r.Value).First().Key);
+                }
+            }
+        }
+    }
+}
