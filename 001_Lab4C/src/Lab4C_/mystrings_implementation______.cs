@@ -1,5 +1,4 @@
 using PABCSystem;
-using stringunit;
 using mystrings_implementation______;
 using mystrings;
 namespace mystrings_implementation______

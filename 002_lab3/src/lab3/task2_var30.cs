@@ -3,10 +3,6 @@ namespace task2_var30
 	using System.Numerics;
 	using System.Runtime.CompilerServices;
 
-	using PABCSystem;
-
-	using PABCExtensions;
-
 	public class task2_var30
 	{
 		public static double x;
