@@ -318,6 +318,7 @@ namespace Lab4
             GridViewRow row;
             row = ((GridViewRow)((sender as WebControl).NamingContainer));
             Module_TextBox_hidden.Text = GridView_modules.Rows[row.RowIndex].Cells[2].Text;
+            ModuleList2.SelectedValue = Module_TextBox_hidden.Text;
 
             DataTable dt = dbAccess.getAllModule();
             ModuleName.Text = dt.Rows[int.Parse(Module_TextBox_hidden.Text) - 1]["module code"].ToString();
