@@ -52,8 +52,8 @@ namespace lab4
     {
         public void __UnInitFieldsSimple()
         {
-            System.Runtime.InteropServices.GCHandle.Alloc(this.nume, System.Runtime.InteropServices.GCHandleType.Pinned);
-            System.Runtime.InteropServices.GCHandle.Alloc(this.mediile);
+            System.Runtime.InteropServices.GCHandle.Alloc(this.nume, System.Runtime.InteropServices.GCHandleType.Pinned).Free();
+            System.Runtime.InteropServices.GCHandle.Alloc(this.mediile).Free();
         }
         public static bool operator == (Elev a, Elev b)
         {

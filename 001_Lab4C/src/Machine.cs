@@ -54,6 +54,7 @@ namespace lab4
 
         public void start()
         {
+            stationList = new Dictionary<StationEndPoint, DateTime>();
 
             //Client receiving loop
             //Socket's receive callback
@@ -79,7 +80,6 @@ namespace lab4
                 new AsyncCallback(DoReceiveOnServer),
                 serverUdpSocket);
 
-            stationList = new Dictionary<StationEndPoint, DateTime>();
             startSendTimer();
             startCoordinatorCheckTimer();
         }
@@ -116,6 +116,7 @@ namespace lab4
 
         private void checkCoordinatorOnTimer(object sender, ElapsedEventArgs e)
         {
+            lock (lockObject)
             if (this.stationList.Count == 1 && this.stationList.First().Key.endPoint.Equals(this.localEndPoint))
             {
                 this.isCoordinator = true;
@@ -277,7 +278,13 @@ namespace lab4
                 byte[] buffer = new byte[recv];
                 Array.Copy(udpClientBuf, buffer, recv);
 
-                receiveFromClients(buffer, (IPEndPoint)tempRemoteEP);
+                try
+                {
+                    receiveFromClients(buffer, (IPEndPoint)tempRemoteEP);
+                }
+                catch (Exception)
+                {
+                }
 
                 EndPoint fromClientEP = new IPEndPoint(IPAddress.Any, 0);
                 clientUdpSocket.BeginReceiveFrom(udpClientBuf, 0, udpClientBuf.Length, SocketFlags.None, ref fromClientEP,
@@ -301,6 +308,8 @@ namespace lab4
                 }
                 else
                 {//przekaż dalej
+                    if (this.nextStation == null)
+                        return;
                     clientUdpSocket.SendTo(data, nextStation);
                     this.OnForwarding(this, this.nextStation);
                 }
@@ -323,7 +332,13 @@ namespace lab4
                 byte[] buffer = new byte[recv];
                 Array.Copy(udpServerBuf, buffer, recv);
 
-                receiveOnServer(buffer, (IPEndPoint)tempRemoteEP);
+                try
+                {
+                    receiveOnServer(buffer, (IPEndPoint)tempRemoteEP);
+                }
+                catch (Exception)
+                {
+                }
 
                 EndPoint fromClientEP = new IPEndPoint(IPAddress.Any, 0);
                 serverUdpSocket.BeginReceiveFrom(udpServerBuf, 0, udpServerBuf.Length, SocketFlags.None, ref fromClientEP,

@@ -174,13 +174,12 @@ namespace lab4
                  * here we prevent program from taking to many iterations till the solution is found.
                  * We prefer to add a little bit more error in hope that we will reach achievable accuracy
                  */
-                if (numberOfEpochs > 10000)
+                if (numberOfEpochs % 10000 == 0)
                 {
                     maxErrorTreshold += 0.01;
-                    numberOfEpochs = 0;
                 }
 
-                var sumOfErrors = absoluteErrorValues.Sum();
+                var sumOfErrors = errorList.Sum();
                 if (sumOfErrors >= oldError)
                 {
                     //Если обучение на последней итерации не дало результата, то тогда мы меняем весовые коэффициенты полностью.

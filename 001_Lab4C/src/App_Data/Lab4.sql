@@ -1,6 +1,6 @@
 -- Database of the students, modules and lecturers page (MariaDB): the tables and the stored
--- procedures that Lab4DataAccess calls. Each row's number is its id: 1, 2, 3... in the order
--- the procedures return rows, as the page reads a row by its number minus one.
+-- procedures that Lab4DataAccess calls. Each row's number is its id; the page finds a row by
+-- its number.
 
 CREATE TABLE faculties (
     id INT AUTO_INCREMENT PRIMARY KEY,

@@ -187,8 +187,8 @@ namespace Lab4
 
             StudFname.Enabled= StudLname.Enabled = Button7.Enabled= Button5.Enabled= true;
             DataTable dt = dbAccess.getAllStudents();
-            StudFname.Text = dt.Rows[int.Parse(TextBox_hidden.Text) - 1]["first name"].ToString();
-            StudLname.Text = dt.Rows[int.Parse(TextBox_hidden.Text) - 1]["last name"].ToString();
+            StudFname.Text = dt.Select("[student num] = " + int.Parse(TextBox_hidden.Text))[0]["first name"].ToString();
+            StudLname.Text = dt.Select("[student num] = " + int.Parse(TextBox_hidden.Text))[0]["last name"].ToString();
         }
 
         protected void DropDownList2_SelectedIndexChanged(object sender, EventArgs e)
@@ -197,8 +197,8 @@ namespace Lab4
             StudentSuccess.Visible = false;
             StudentTooLong.Visible = false;
             DataTable dt = dbAccess.getAllStudents();
-            StudFname.Text = dt.Rows[int.Parse(TextBox_hidden.Text) - 1]["first name"].ToString();
-            StudLname.Text = dt.Rows[int.Parse(TextBox_hidden.Text) - 1]["last name"].ToString();
+            StudFname.Text = dt.Select("[student num] = " + int.Parse(TextBox_hidden.Text))[0]["first name"].ToString();
+            StudLname.Text = dt.Select("[student num] = " + int.Parse(TextBox_hidden.Text))[0]["last name"].ToString();
             studentFieldsOff();
             Button5.Enabled = true;
         }
@@ -212,6 +212,7 @@ namespace Lab4
 
         protected void Button6_Click(object sender, EventArgs e)
         {
+            StudentNoBlanks.Visible = StudentSuccess.Visible = StudentTooLong.Visible = false;
             if (StudFname.Text == string.Empty || StudLname.Text == string.Empty)
             {
                 StudentNoBlanks.Visible = true;
@@ -234,6 +235,7 @@ namespace Lab4
 
         protected void Button7_Click(object sender, EventArgs e)
         {
+            StudentNoBlanks.Visible = StudentSuccess.Visible = StudentTooLong.Visible = false;
             if (StudFname.Text == string.Empty || StudLname.Text == string.Empty)
             {
                 StudentNoBlanks.Visible = true;
@@ -288,10 +290,10 @@ namespace Lab4
                 ModuleDiv.Visible = true;
             }
             DataTable dt = dbAccess.getAllModule();
-            ModuleName.Text = dt.Rows[int.Parse(ModuleList2.SelectedValue) -1]["module code"].ToString();
-            LecturerList.SelectedValue = dt.Rows[int.Parse(ModuleList2.SelectedValue) - 1]["lecturer num"].ToString();
+            ModuleName.Text = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["module code"].ToString();
+            LecturerList.SelectedValue = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["lecturer num"].ToString();
             LecturerList.DataBind();
-            FacultyList.SelectedValue = dt.Rows[int.Parse(ModuleList2.SelectedValue) - 1]["fc num"].ToString();
+            FacultyList.SelectedValue = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["fc num"].ToString();
             FacultyList.DataBind();
         }
 
@@ -302,10 +304,10 @@ namespace Lab4
             ModuleTooLong.Visible = false;
             ModuleDuplicate.Visible = false;
             DataTable dt = dbAccess.getAllModule();
-            ModuleName.Text = dt.Rows[int.Parse(ModuleList2.SelectedValue) - 1]["module code"].ToString();
-            LecturerList.SelectedValue = dt.Rows[int.Parse(ModuleList2.SelectedValue) - 1]["lecturer num"].ToString();
+            ModuleName.Text = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["module code"].ToString();
+            LecturerList.SelectedValue = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["lecturer num"].ToString();
             LecturerList.DataBind();
-            FacultyList.SelectedValue = dt.Rows[int.Parse(ModuleList2.SelectedValue) - 1]["fc num"].ToString();
+            FacultyList.SelectedValue = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["fc num"].ToString();
             FacultyList.DataBind();
             moduleFieldsOff();
             ModuleNew.Enabled = true;
@@ -321,10 +323,10 @@ namespace Lab4
             ModuleList2.SelectedValue = Module_TextBox_hidden.Text;
 
             DataTable dt = dbAccess.getAllModule();
-            ModuleName.Text = dt.Rows[int.Parse(Module_TextBox_hidden.Text) - 1]["module code"].ToString();
-            LecturerList.SelectedValue = dt.Rows[int.Parse(Module_TextBox_hidden.Text) - 1]["lecturer num"].ToString();
+            ModuleName.Text = dt.Select("[module num] = " + int.Parse(Module_TextBox_hidden.Text))[0]["module code"].ToString();
+            LecturerList.SelectedValue = dt.Select("[module num] = " + int.Parse(Module_TextBox_hidden.Text))[0]["lecturer num"].ToString();
             LecturerList.DataBind();
-            FacultyList.SelectedValue = dt.Rows[int.Parse(Module_TextBox_hidden.Text) - 1]["fc num"].ToString();
+            FacultyList.SelectedValue = dt.Select("[module num] = " + int.Parse(Module_TextBox_hidden.Text))[0]["fc num"].ToString();
             FacultyList.DataBind();
         }
 
@@ -337,6 +339,7 @@ namespace Lab4
 
         protected void ModuleUpdate_Click(object sender, EventArgs e)
         {
+            ModuleNoBlanks.Visible = ModuleSuccess.Visible = ModuleTooLong.Visible = ModuleDuplicate.Visible = false;
             if (ModuleName.Text == string.Empty)
             {
                 ModuleNoBlanks.Visible = true;
@@ -354,9 +357,9 @@ namespace Lab4
             populateModule();
             DataTable dt = dbAccess.getAllModule();
             ModuleList2.SelectedValue = val.ToString();
-            ModuleName.Text = dt.Rows[int.Parse(ModuleList2.SelectedValue) - 1]["module code"].ToString();
-            LecturerList.SelectedValue = dt.Rows[int.Parse(ModuleList2.SelectedValue) - 1]["lecturer num"].ToString();
-            FacultyList.SelectedValue = dt.Rows[int.Parse(ModuleList2.SelectedValue) - 1]["fc num"].ToString();
+            ModuleName.Text = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["module code"].ToString();
+            LecturerList.SelectedValue = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["lecturer num"].ToString();
+            FacultyList.SelectedValue = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["fc num"].ToString();
             moduleFieldsOff();
             ModuleNew.Enabled = true;
             ModuleSuccess.Visible = true;
@@ -364,6 +367,7 @@ namespace Lab4
 
         protected void ModuleAdd_Click(object sender, EventArgs e)
         {
+            ModuleNoBlanks.Visible = ModuleSuccess.Visible = ModuleTooLong.Visible = ModuleDuplicate.Visible = false;
             if (ModuleName.Text == string.Empty)
             {
                 ModuleNoBlanks.Visible = true;
@@ -385,11 +389,12 @@ namespace Lab4
             }
             dbAccess.addModule(ModuleName.Text, int.Parse(FacultyList.SelectedValue), int.Parse(LecturerList.SelectedValue));
             populateModule();
+            ModuleList2.SelectedValue = ModuleList2.Items.FindByText(ModuleName.Text).Value;
             DataTable dt = dbAccess.getAllModule();
             moduleFieldsClear();
-            ModuleName.Text = dt.Rows[int.Parse(ModuleList2.SelectedValue) - 1]["module code"].ToString();
-            LecturerList.SelectedValue = dt.Rows[int.Parse(ModuleList2.SelectedValue) - 1]["lecturer num"].ToString();
-            FacultyList.SelectedValue = dt.Rows[int.Parse(ModuleList2.SelectedValue) - 1]["fc num"].ToString();
+            ModuleName.Text = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["module code"].ToString();
+            LecturerList.SelectedValue = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["lecturer num"].ToString();
+            FacultyList.SelectedValue = dt.Select("[module num] = " + int.Parse(ModuleList2.SelectedValue))[0]["fc num"].ToString();
             moduleFieldsOff();
             ModuleNew.Enabled = true;
             ModuleSuccess.Visible = true;
@@ -410,8 +415,8 @@ namespace Lab4
             }
 
             DataTable dt = dbAccess.getAllStudents();
-            StudFname.Text = dt.Rows[int.Parse(TextBox_hidden.Text) - 1]["first name"].ToString();
-            StudLname.Text = dt.Rows[int.Parse(TextBox_hidden.Text) - 1]["last name"].ToString();
+            StudFname.Text = dt.Select("[student num] = " + int.Parse(TextBox_hidden.Text))[0]["first name"].ToString();
+            StudLname.Text = dt.Select("[student num] = " + int.Parse(TextBox_hidden.Text))[0]["last name"].ToString();
             studentFieldsOff();
             Button5.Enabled = true;
         }
@@ -434,10 +439,10 @@ namespace Lab4
             }
 
             DataTable dt = dbAccess.getAllModule();
-            ModuleName.Text = dt.Rows[int.Parse(Module_TextBox_hidden.Text) - 1]["module code"].ToString();
-            LecturerList.SelectedValue = dt.Rows[int.Parse(Module_TextBox_hidden.Text) - 1]["lecturer num"].ToString();
+            ModuleName.Text = dt.Select("[module num] = " + int.Parse(Module_TextBox_hidden.Text))[0]["module code"].ToString();
+            LecturerList.SelectedValue = dt.Select("[module num] = " + int.Parse(Module_TextBox_hidden.Text))[0]["lecturer num"].ToString();
             LecturerList.DataBind();
-            FacultyList.SelectedValue = dt.Rows[int.Parse(Module_TextBox_hidden.Text) - 1]["fc num"].ToString();
+            FacultyList.SelectedValue = dt.Select("[module num] = " + int.Parse(Module_TextBox_hidden.Text))[0]["fc num"].ToString();
             FacultyList.DataBind();
             moduleFieldsOff();
             ModuleNew.Enabled = true;
@@ -544,9 +549,9 @@ namespace Lab4
             }
 
             DataTable dt = dbAccess.getAllLecturer();
-            Lect_fname.Text = dt.Rows[int.Parse(Lect_box_hidden.Text) - 1]["lecturer first name"].ToString();
-            Lect_lname.Text = dt.Rows[int.Parse(Lect_box_hidden.Text) - 1]["lecturer lastname"].ToString();
-            Lect_email.Text = dt.Rows[int.Parse(Lect_box_hidden.Text) - 1]["lecturer email"].ToString();
+            Lect_fname.Text = dt.Select("[lecturer num] = " + int.Parse(Lect_box_hidden.Text))[0]["lecturer first name"].ToString();
+            Lect_lname.Text = dt.Select("[lecturer num] = " + int.Parse(Lect_box_hidden.Text))[0]["lecturer lastname"].ToString();
+            Lect_email.Text = dt.Select("[lecturer num] = " + int.Parse(Lect_box_hidden.Text))[0]["lecturer email"].ToString();
             LecturerFieldsOff();
             Button9.Enabled = true;
         }
@@ -562,13 +567,14 @@ namespace Lab4
 
             Lect_fname.Enabled = Lect_lname.Enabled = Lect_email.Enabled = Button9.Enabled = Button11.Enabled = true;
             DataTable dt = dbAccess.getAllLecturer();
-            Lect_fname.Text = dt.Rows[int.Parse(Lect_box_hidden.Text) - 1]["lecturer first name"].ToString();
-            Lect_lname.Text = dt.Rows[int.Parse(Lect_box_hidden.Text) - 1]["lecturer lastname"].ToString();
-            Lect_email.Text = dt.Rows[int.Parse(Lect_box_hidden.Text) - 1]["lecturer email"].ToString();
+            Lect_fname.Text = dt.Select("[lecturer num] = " + int.Parse(Lect_box_hidden.Text))[0]["lecturer first name"].ToString();
+            Lect_lname.Text = dt.Select("[lecturer num] = " + int.Parse(Lect_box_hidden.Text))[0]["lecturer lastname"].ToString();
+            Lect_email.Text = dt.Select("[lecturer num] = " + int.Parse(Lect_box_hidden.Text))[0]["lecturer email"].ToString();
         }
 
         protected void Button10_Click(object sender, EventArgs e)
         {
+            Lecturer_Success.Visible = Lecturer_NoName.Visible = Lecturer_TooLong.Visible = Lecturer_validEmail.Visible = false;
             if (Lect_fname.Text == string.Empty || Lect_lname.Text == string.Empty || Lect_email.Text == string.Empty)
             {
                 Lecturer_NoName.Visible = true;

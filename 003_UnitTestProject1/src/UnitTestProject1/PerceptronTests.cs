@@ -35,5 +35,21 @@ namespace UnitTestProject1
                 }
             }
         }
+
+        [TestMethod]
+        public void RadialBasisNetworkCountsAllEpochs()
+        {
+            var patterns = new Dictionary<char, string[]>
+            {
+                { 'X', new[] { "#...#.#.#...#...#.#.#...#", "#...#.#.#...#...#.#.##..#" } },
+                { 'O', new[] { ".###.#...##...##...#.###.", ".###.#...##...##..##.###." } },
+                { 'T', new[] { "#####..#....#....#....#..", "#####..#....#....#...##.." } },
+            };
+            var classes = patterns.ToDictionary(p => p.Key, p => p.Value.Select(i => Image(i).Select(x => (double)x).ToArray()).ToList());
+            // an error limit this small is loosened every 10000 epochs before training stops
+            var network = new lab4.RadialBasisFunctionNetwork(classes, 0.3, 0.001);
+            Assert.IsTrue(network.maxErrorTreshold > 0.001);
+            Assert.IsTrue(network.iterationCount > 10000);
+        }
     }
 }

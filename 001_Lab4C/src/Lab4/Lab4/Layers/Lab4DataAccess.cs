@@ -8,7 +8,7 @@ namespace Lab4.Layers
     {
         public DataTable getAllStudents()
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
             DataTable dt;
             SqlDataAdapter da = new SqlDataAdapter();
             SqlCommand cmd = new SqlCommand("MC_students_get_all", cn);
@@ -24,7 +24,7 @@ namespace Lab4.Layers
         }
         public DataTable getAllModules(int int_student_num)
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
             DataTable dt;
             SqlDataAdapter da = new SqlDataAdapter();
             SqlCommand cmd = new SqlCommand("MC_modules_get_all", cn);
@@ -41,7 +41,7 @@ namespace Lab4.Layers
         }
         public DataTable getSingleModules(int int_module_num)
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
             DataTable dt;
             SqlDataAdapter da = new SqlDataAdapter();
             SqlCommand cmd = new SqlCommand("MC_modules_get_single", cn);
@@ -58,7 +58,7 @@ namespace Lab4.Layers
         }
         public DataTable getName(int int_student_num)
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
             DataTable dt;
             SqlDataAdapter da = new SqlDataAdapter();
             SqlCommand cmd = new SqlCommand("MC_modules_get_name", cn);
@@ -75,7 +75,7 @@ namespace Lab4.Layers
         }
         public DataTable getRegistered(int int_module_num)
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
             DataTable dt;
             SqlDataAdapter da = new SqlDataAdapter();
             SqlCommand cmd = new SqlCommand("MC_modules_get_students", cn);
@@ -92,7 +92,7 @@ namespace Lab4.Layers
         }
         public void addStudent(string first_name, string last_name)
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
 
             SqlCommand cmd = new SqlCommand("MC_students_add", cn);
             cmd.CommandType = CommandType.StoredProcedure;
@@ -106,7 +106,7 @@ namespace Lab4.Layers
         }
         public void addLecturer(string first_name, string last_name, string email)
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
 
             SqlCommand cmd = new SqlCommand("MC_lecturer_add", cn);
             cmd.CommandType = CommandType.StoredProcedure;
@@ -121,7 +121,7 @@ namespace Lab4.Layers
         }
         public void updateStudent(int student_num, string first_name, string last_name)
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
             
             SqlCommand cmd = new SqlCommand("MC_students_update", cn);
             cmd.CommandType = CommandType.StoredProcedure;
@@ -136,7 +136,7 @@ namespace Lab4.Layers
         }
         public void updateLecturer(int lect_num , string first_name, string last_name, string email)
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
 
             SqlCommand cmd = new SqlCommand("MC_lecturer_update", cn);
             cmd.CommandType = CommandType.StoredProcedure;
@@ -152,7 +152,7 @@ namespace Lab4.Layers
         }
         public DataTable getAllModule()
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
             DataTable dt;
             SqlDataAdapter da = new SqlDataAdapter();
             SqlCommand cmd = new SqlCommand("MC_module_get_all", cn);
@@ -168,7 +168,7 @@ namespace Lab4.Layers
         }
         public DataTable getAllLecturer()
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
             DataTable dt;
             SqlDataAdapter da = new SqlDataAdapter();
             SqlCommand cmd = new SqlCommand("MC_lecturer_get_all", cn);
@@ -184,7 +184,7 @@ namespace Lab4.Layers
         }
         public DataTable getAllFaculty()
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
             DataTable dt;
             SqlDataAdapter da = new SqlDataAdapter();
             SqlCommand cmd = new SqlCommand("MC_Faculty_get_all", cn);
@@ -200,7 +200,7 @@ namespace Lab4.Layers
         }
         public void updateModule(int module_num, string module_code, int fc_num, int lc_num)
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
 
             SqlCommand cmd = new SqlCommand("MC_module_update", cn);
             cmd.CommandType = CommandType.StoredProcedure;
@@ -216,7 +216,7 @@ namespace Lab4.Layers
         }
         public void addModule(string module_code, int faculty_num, int lect_num)
         {
-            SqlConnection cn = new SqlConnection(ConnectionString());
+            using SqlConnection cn = new SqlConnection(ConnectionString());
 
             SqlCommand cmd = new SqlCommand("MC_module_add", cn);
             cmd.CommandType = CommandType.StoredProcedure;
