@@ -81,6 +81,7 @@ namespace ZaldeTec.Cis300.Components
             {
                 g.DrawLine(pen, l.Item1, l.Item2);
             }
+            pen.Dispose();
         }
     }
 }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using lab2;
 using ImageOperations = lab2.HopfieldNetwork;
@@ -91,6 +92,12 @@ namespace lab3
         private void button_clear_Click(object sender, EventArgs e)
         {
             switchSomeComponents(false);
+            foreach (ListViewItem item in myListView_images.Items)
+                ((Bitmap)item.Tag).Dispose();
+            foreach (ListViewItem item in myListView_test.Items)
+                ((Bitmap)item.Tag).Dispose();
+            testBitmap?.Dispose();
+            testBitmap = null;
             myListView_images.Clear();
             myListView_test.Clear();
             myListView_result.Clear();
@@ -133,21 +140,21 @@ namespace lab3
                 teachingMaterial[item.Text[0]].Add(arr);
             }
 
-            bool isAlfaSpeedParseResult = Double.TryParse(textBox_alfaSpeed.Text, out double alfaSpeed);
+            bool isAlfaSpeedParseResult = Double.TryParse(textBox_alfaSpeed.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out double alfaSpeed);
             if (isAlfaSpeedParseResult == false)
             {
                 System.Windows.Forms.MessageBox.Show("Wrong alfa speed!");
                 return;
             }
 
-            bool isBetaSpeedParseResult = Double.TryParse(textBox_betaSpeed.Text, out double betaSpeed);
+            bool isBetaSpeedParseResult = Double.TryParse(textBox_betaSpeed.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out double betaSpeed);
             if (isBetaSpeedParseResult == false)
             {
                 System.Windows.Forms.MessageBox.Show("Wrong beta speed!");
                 return;
             }
 
-            bool isMaxErrorParseResult = Double.TryParse(textBox_maxError.Text, out double maxError);
+            bool isMaxErrorParseResult = Double.TryParse(textBox_maxError.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out double maxError);
             if (isMaxErrorParseResult == false)
             {
                 System.Windows.Forms.MessageBox.Show("Wrong max error!");
@@ -202,6 +209,8 @@ namespace lab3
             }
 
             int[] noisedImage = ImageOperations.ApplyNoiseOnImage(arr, (int)numericUpDown_noise.Value);
+            if (testBitmap != test)
+                testBitmap?.Dispose();
             testBitmap = ImageOperations.GetBitmapFromImage(noisedImage, test.Width, test.Height);
             testBitmap.Tag = noisedImage;
 

@@ -10,8 +10,8 @@ namespace task2_var30
 		public static double s;
 		public static double y;
 		public static int n;
-		public static int i;
-		public static int j;
+		public static double i;
+		public static double j;
 		public static int cnti;
 		public static int cntj;
 		public static double a;

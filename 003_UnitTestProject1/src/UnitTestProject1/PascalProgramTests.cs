@@ -54,6 +54,10 @@ namespace UnitTestProject1
             var lines = RunSeries("0.5\n0.0001\n");
             var sum = double.Parse(lines[2].Split('=')[1], CultureInfo.InvariantCulture);
             Assert.AreEqual(Math.Cos(Math.Sqrt(0.5)) - Math.Exp(-0.5), sum, 0.0001);
+
+            lines = RunSeries("1\n0.000000000001\n");
+            sum = double.Parse(lines[2].Split('=')[1], CultureInfo.InvariantCulture);
+            Assert.AreEqual(Math.Cos(1) - Math.Exp(-1), sum, 0.000000001);
         }
 
         [TestMethod]
