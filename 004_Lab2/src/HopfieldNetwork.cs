@@ -57,6 +57,7 @@ namespace lab2
 
             do
             {
+                var previousImage = (int[])outImage.Clone();  // the state two steps back
                 for (var i = 0; i < size; i++)              // for each neuron
                 {
                     int sum = 0;
@@ -67,7 +68,8 @@ namespace lab2
                 }
 
                 // if the following condition is true, then the state of the network has changed
-                if (!inImage.SequenceEqual(outImage)) 
+                // and does not go back to the state two steps back
+                if (!inImage.SequenceEqual(outImage) && !outImage.SequenceEqual(previousImage))
                 {
                     var tmp = outImage;
                     outImage = inImage;
@@ -75,7 +77,7 @@ namespace lab2
                 }
                 else break;
 
-            } while (true);     // loop until the state does not change
+            } while (true);     // loop until the state does not change or alternates between two states
 
             return outImage;
         }
@@ -192,8 +194,8 @@ namespace lab2
             var position_array = new int[cnColor];
             while (tmp < cnColor)
             {
-                var pos = random.Next(0, image.Length - 1);
-                if (position_array.Contains(pos)) continue;
+                var pos = random.Next(0, image.Length);
+                if (position_array.Take(tmp).Contains(pos)) continue;
                 position_array[tmp] = pos;
                 tmp++;
             }

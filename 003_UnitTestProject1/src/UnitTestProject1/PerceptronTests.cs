@@ -1,6 +1,7 @@
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 
 namespace UnitTestProject1
 {
@@ -50,6 +51,15 @@ namespace UnitTestProject1
             var network = new lab4.RadialBasisFunctionNetwork(classes, 0.3, 0.001);
             Assert.IsTrue(network.maxErrorTreshold > 0.001);
             Assert.IsTrue(network.iterationCount > 10000);
+        }
+
+        [TestMethod]
+        public void HopfieldNetworkStopsWhenStatesAlternate()
+        {
+            var network = new lab2.HopfieldNetwork(new List<int[]> { new[] { 1, 1 } });
+            // updated together, the two neurons swap their states at every step
+            var recognize = Task.Run(() => network.RecognizeImage(new[] { 1, -1 }));
+            Assert.IsTrue(recognize.Wait(2000));
         }
     }
 }
