@@ -4,10 +4,10 @@ namespace Lab4
     {
         public static void Main() 
         {
-            lab4.lab4.co();
-            lab4.lab4.cp();
-            lab4.lab4.cn();
-            PABCSystem_implementation______.PABCSystem_implementation______.ar();
+            lab4.lab4.InitModule();
+            lab4.lab4.Execute();
+            lab4.lab4.FinalizeModule();
+            PABCSystem_implementation______.PABCSystem_implementation______.FinalizeModule();
         }
     }
 }

@@ -7,16 +7,16 @@ namespace lab4
         public static string s = "";
         public static PABCSystem.Text f;
         public static bool initialized = false;
-        public static void co()
+        public static void InitModule()
         {
             if ((initialized) == false)
             {
                 initialized = true;
                 PABCSystem.PABCSystem.IsConsoleApplication = true;
-                PABCSystem_implementation______.PABCSystem_implementation______.af();
+                PABCSystem_implementation______.PABCSystem_implementation______.InitModule();
             }
         }
-        public static void cp()
+        public static void Execute()
         {
             f = new PABCSystem.Text();
             while (!PABCSystem.PABCSystem.Eof())
@@ -25,7 +25,7 @@ namespace lab4
                 mystrings.mystrings.makeNewStrings(ref s, f);
             }
         }
-        public static void cn()
+        public static void FinalizeModule()
         {
         }
     }

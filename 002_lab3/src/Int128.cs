@@ -7,24 +7,24 @@ namespace Lab3
 		/// <summary>
 		/// Старшие 
 		/// </summary>
-		public ulong Height { get; private set; }
+		public ulong High { get; private set; }
 
 		/// <summary>
 		/// Младшие 
 		/// </summary>
 		public ulong Low { get; private set; }
 		
-		public Int128(ulong height, ulong low)
+		public Int128(ulong high, ulong low)
 			: this()
 		{
-			Height = height;
+			High = high;
 			Low = low;
 		}
 
 		public Int128(byte[] bytes) : this()
 		{
 			if (bytes.Length < 16) throw new Exception();
-			Height = GetText(new int[]{bytes[0], bytes[1], bytes[2], bytes[3], bytes[4], bytes[5], bytes[6], bytes[7]});
+			High = GetText(new int[]{bytes[0], bytes[1], bytes[2], bytes[3], bytes[4], bytes[5], bytes[6], bytes[7]});
 			Low = GetText(new int[] { bytes[8], bytes[9], bytes[10], bytes[11], bytes[12], bytes[13], bytes[14], bytes[15] });
 		}
 
@@ -50,7 +50,7 @@ namespace Lab3
 		public static Int128 operator <<(Int128 value, int count)
 		{
 			var lowResult = value.Low;
-			var highResult = value.Height;
+			var highResult = value.High;
 
 			for (var i = 0; i < count; i++)
 			{
@@ -65,7 +65,7 @@ namespace Lab3
 		public static Int128 operator >>(Int128 value, int count)
 		{
 			var lowResult = value.Low;
-			var highResult = value.Height;
+			var highResult = value.High;
 
 			for (var i = 0; i < count; i++)
 			{
@@ -79,7 +79,7 @@ namespace Lab3
 
 		public static Int128 operator &(Int128 a, Int128 b)
 		{
-			return new Int128(a.Height & b.Height, a.Low & b.Low);
+			return new Int128(a.High & b.High, a.Low & b.Low);
 		}
 	}
 }

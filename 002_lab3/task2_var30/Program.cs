@@ -7,7 +7,7 @@ namespace task2_var30
             task2_var30.InitModule();
             task2_var30.Execute();
             task2_var30.FinalizeModule();
-            PABCSystem_implementation______.PABCSystem_implementation______.ar();
+            PABCSystem_implementation______.PABCSystem_implementation______.FinalizeModule();
         }
     }
 }

@@ -21,7 +21,6 @@ namespace lab2
         private int[,] TeachNeuralNetwork(List<int[]> images)
         {
             var size = images[0].Length;
-            var iSize = images.Count;
             var weights = new int[size, size];
             for(var i = 0; i < size; i++)
                 for(var j = 0; j < size; j++)
@@ -176,42 +175,42 @@ namespace lab2
                 throw new Exception("Bad percentage of noise!");
 
             // Copy or Invert image (Invert Area)
-            bool cp = true;
-            int cnColor = 0;
+            bool copyImage = true;
+            int noisePixelsCount = 0;
             if (percentageOfNoise < 50)
             {
-                cnColor = image.Length * percentageOfNoise / 100;
-                cp = true;
+                noisePixelsCount = image.Length * percentageOfNoise / 100;
+                copyImage = true;
             }
             else
             {
-                cnColor = image.Length * (100 - percentageOfNoise) / 100;
-                cp = false;
+                noisePixelsCount = image.Length * (100 - percentageOfNoise) / 100;
+                copyImage = false;
             }
             // get random position a color for touching 
             var random = new Random();
-            var tmp = 0;
-            var position_array = new int[cnColor];
-            while (tmp < cnColor)
+            var count = 0;
+            var position_array = new int[noisePixelsCount];
+            while (count < noisePixelsCount)
             {
                 var pos = random.Next(0, image.Length);
-                if (position_array.Take(tmp).Contains(pos)) continue;
-                position_array[tmp] = pos;
-                tmp++;
+                if (position_array.Take(count).Contains(pos)) continue;
+                position_array[count] = pos;
+                count++;
             }
 
             // Get output image from input image and noise
             int[] outputImage = null;
-            if (cp)
+            if (copyImage)
             {
                 outputImage = (int[])image.Clone();
-                for (var i = 0; i < cnColor; i++) outputImage[position_array[i]] *= -1;
+                for (var i = 0; i < noisePixelsCount; i++) outputImage[position_array[i]] *= -1;
             }
             else
             {
                 outputImage = new int[image.Length];
                 for (var i = 0; i < image.Length; i++) outputImage[i] = image[i] * -1;
-                for (var i = 0; i < cnColor; i++) outputImage[position_array[i]] = image[position_array[i]];
+                for (var i = 0; i < noisePixelsCount; i++) outputImage[position_array[i]] = image[position_array[i]];
             }
 
             return outputImage;

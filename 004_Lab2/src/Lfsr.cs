@@ -32,20 +32,20 @@ namespace Lab2
         {
             long answer = currentState >> bitCount - 1 & 1;
 
-            int nuwVal = 0;
+            int newBit = 0;
 
             int i = -1;
 
             foreach (var c in Convert.ToString(currentState, 2).PadLeft(bitCount, '0'))
             {
                 i++;
-                if (i < bitCount && polinom[i] == '1') nuwVal ^= (c - '0');
+                if (i < bitCount && polinom[i] == '1') newBit ^= (c - '0');
             }
 
 
             currentState = currentState << 1;
             currentState = currentState & bitCountMask;
-            currentState += nuwVal;
+            currentState += newBit;
 
             return (byte) answer;
         }

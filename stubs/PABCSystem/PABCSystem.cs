@@ -86,14 +86,14 @@ namespace PABCSystem_implementation______
         /// <summary>
         /// The runtime's initialisation: the stand-in keeps no state to set up.
         /// </summary>
-        public static void af()
+        public static void InitModule()
         {
         }
 
         /// <summary>
         /// The runtime's finalisation: flushes what was written.
         /// </summary>
-        public static void ar() => Console.Out.Flush();
+        public static void FinalizeModule() => Console.Out.Flush();
     }
 }
 
@@ -104,7 +104,7 @@ namespace PABCExtensions_implementation______
         /// <summary>
         /// The PABCExtensions unit's initialisation: nothing to set up in the stand-in.
         /// </summary>
-        public static void ah()
+        public static void InitModule()
         {
         }
     }

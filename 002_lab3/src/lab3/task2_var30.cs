@@ -68,8 +68,8 @@ namespace task2_var30
 				PABCSystem.PABCSystem.IsConsoleApplication = true;
 				PABCSystem.PABCSystem.__CONFIG__.Add(((string)(@"locale")),((string)(@"ru")));
 				PABCSystem.PABCSystem.__CONFIG__.Add(((string)(@"full_locale")),((string)(@"ru-RU")));
-				PABCSystem_implementation______.PABCSystem_implementation______.af();
-				PABCExtensions_implementation______.PABCExtensions_implementation______.ah();
+				PABCSystem_implementation______.PABCSystem_implementation______.InitModule();
+				PABCExtensions_implementation______.PABCExtensions_implementation______.InitModule();
 			}
 		}
 

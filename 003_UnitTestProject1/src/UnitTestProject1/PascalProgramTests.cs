@@ -32,9 +32,9 @@ namespace UnitTestProject1
         {
             var lines = Run("one two three four five\n  single \n", () =>
             {
-                lab4.lab4.co();
-                lab4.lab4.cp();
-                lab4.lab4.cn();
+                lab4.lab4.InitModule();
+                lab4.lab4.Execute();
+                lab4.lab4.FinalizeModule();
             });
             CollectionAssert.AreEqual(new[] { "one five", "two four", "three", "single" }, lines);
         }
