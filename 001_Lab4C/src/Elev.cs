@@ -44,7 +44,7 @@ namespace lab4
         public MedArray Clone()
         {
             var a = new MedArray();
-            Array.Copy((Array)this.NullBasedArray, (Array)a.NullBasedArray, 2);
+            Array.Copy(this.NullBasedArray, a.NullBasedArray, 2);
             return a;
         }
     }
@@ -103,7 +103,7 @@ namespace lab4
             }
             if ((object)this.mediile == null)
             {
-                this.mediile = new MedArray();;
+                this.mediile = new MedArray();
             }
         }
         public Elev __ObjCreateCopy()

@@ -17,9 +17,7 @@ namespace PABCSystem
         ) => __InitClass();
         public override unsafe string ToString()
         {
-            var s = "";
-            s = (PABCSystem.PointerToString(this.p));
-            return s;
+            return PABCSystem.PointerToString(this.p);
         }
     }
 }

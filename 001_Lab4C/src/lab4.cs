@@ -9,7 +9,7 @@ namespace lab4
         public static bool initialized = false;
         public static void InitModule()
         {
-            if ((initialized) == false)
+            if (!initialized)
             {
                 initialized = true;
                 PABCSystem.PABCSystem.IsConsoleApplication = true;

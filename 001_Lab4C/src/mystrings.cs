@@ -17,12 +17,12 @@ namespace mystrings
             i = PABCSystem.PABCSystem.Length(s);
             if (i != 0)
             {
-                while (((s[i - 1] != ' ') && (i > 1)))
+                while (s[i - 1] != ' ' && i > 1)
                 {
                     i -= 1;
                 }
             }
-            if (((a != 0) && (a != i)))
+            if (a != 0 && a != i)
             {
                 n = PABCSystem.PABCSystem.Copy(s, 1, a);
                 o = PABCSystem.PABCSystem.Copy(s, i, PABCSystem.PABCSystem.Length(s));

@@ -24,15 +24,15 @@ namespace task2_var30
 
 		public static void Execute()
 		{
-			PABCSystem.PABCSystem.Writeln(((object)("Введите значение x")));
+			PABCSystem.PABCSystem.Writeln("Введите значение x");
 			PABCSystem.PABCSystem.Read(ref x);
 			PABCSystem.PABCSystem.Readln();
-			PABCSystem.PABCSystem.Writeln(((object)("Введите точность")));
+			PABCSystem.PABCSystem.Writeln("Введите точность");
 			PABCSystem.PABCSystem.Read(ref e);
 			PABCSystem.PABCSystem.Readln();
-			if ((((((!(x > 0)) || (x > 1)) ? (1) : (0)) | (((!(e > 0)) ? (1) : (0))))!=0))
+			if (!(x > 0) || x > 1 || !(e > 0))
 			{
-				PABCSystem.PABCSystem.Writeln(((object)("Неверно заданы исходные данные")));
+				PABCSystem.PABCSystem.Writeln("Неверно заданы исходные данные");
 			}
 			else
 			{
@@ -46,7 +46,7 @@ namespace task2_var30
 				while (PABCSystem.PABCSystem.Abs(a) > e)
 				{
 					k = k * (-x);
-					a = k * (1 / ((double)(i)) - 1 / ((double)(j)));
+					a = k * (1 / i - 1 / j);
 					s = s + a;
 					i = i * (cnti + 1);
 					j = j * (cntj + 1) * (cntj + 2);
@@ -54,20 +54,20 @@ namespace task2_var30
 					cntj = cntj + 2;
 				}
 				y = PABCSystem.PABCSystem.Cos(PABCSystem.PABCSystem.Sqrt(x)) - PABCSystem.PABCSystem.Exp(-x);
-				PABCSystem.PABCSystem.Writeln(((object)("Значение суммы ряда =            ")), s);
-				PABCSystem.PABCSystem.Writeln(((object)("Значение по кнтрольной формуле = ")), y);
+				PABCSystem.PABCSystem.Writeln("Значение суммы ряда =            ", s);
+				PABCSystem.PABCSystem.Writeln("Значение по кнтрольной формуле = ", y);
 			}
 
 		}
 
 		public static void InitModule()
 		{
-			if ((initialized)==false)
+			if (!initialized)
 			{
 				initialized = true;
 				PABCSystem.PABCSystem.IsConsoleApplication = true;
-				PABCSystem.PABCSystem.__CONFIG__.Add(((string)(@"locale")),((string)(@"ru")));
-				PABCSystem.PABCSystem.__CONFIG__.Add(((string)(@"full_locale")),((string)(@"ru-RU")));
+				PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
+				PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
 				PABCSystem_implementation______.PABCSystem_implementation______.InitModule();
 				PABCExtensions_implementation______.PABCExtensions_implementation______.InitModule();
 			}

@@ -14,9 +14,7 @@ namespace Lab3
             a = a == 0 ? twoPow16 : a;
             b = b == 0 ? twoPow16 : b;
 
-            var res = (long)a * (long)b % 65537;
-
-            return (ushort)res;
+            return (ushort)((long)a * b % 65537);
         }
 
         public static int AddInvers(int a)
@@ -38,10 +36,10 @@ namespace Lab3
                 while (z % 2 == 0)
                 {
                     z /= 2;
-                    a = (int)((long)a * (long)a % m);
+                    a = (int)((long)a * a % m);
                 }
                 z--;
-                b = (int)((long)b * (long)a % m);
+                b = (int)((long)b * a % m);
             }
             return (ushort)b;
         }
